@@ -36,7 +36,7 @@ public class BlackOilBuff : NewBuff
             while (TimeLeft > 0)
             {
                 // A style change ends the effect early, and the speed is given back at once.
-                if (GameControl.instance.ActiveStyle != GameControl.GameStyle.Default)
+                if (GameControl.instance.ActiveStyle != GameStyle.Real)
                 {
                     break;
                 }

@@ -20,7 +20,7 @@ public class ClassicPortalControl : MonoBehaviour, ICollectable
     void Update()
     {
         // Removed as soon as the round ends or the mode leaves Classic.
-        if (!GameControl.instance.isGameStart || GameControl.instance.ActiveStyle != GameStyle.Classic)
+        if (!GameControl.instance.isGameStart || GameControl.instance.ActiveStyle != GameStyle.Real)
         {
             Destroy(this.gameObject);
         }

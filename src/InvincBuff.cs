@@ -38,7 +38,7 @@ public class InvincBuff : NewBuff
             while (TimeLeft > 0)
             {
                 // Leaving the default style ends invincibility early.
-                if (GameControl.instance.ActiveStyle != GameControl.GameStyle.Default)
+                if (GameControl.instance.ActiveStyle != GameStyle.Real)
                 {
                     break;
                 }

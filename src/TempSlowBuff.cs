@@ -35,7 +35,7 @@ public class TempSlowBuff : NewBuff
             {
                 
                 // A style change ends the slowdown early and gives back the speed.
-                if (GameControl.instance.ActiveStyle != GameControl.GameStyle.Default)
+                if (GameControl.instance.ActiveStyle != GameStyle.Cartoon)
                 {
                     break;
                 }

@@ -130,7 +130,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            T component = new T { gameObject = this };
+            T component = new T { gameObject = this, name = name };
             components.Add(component);
             if (!PlayerLoop.isLoading && activeInHierarchy)
             {

@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// Starts the game through the example's own scenes and plays it with the example's commands.
+/// </summary>
+static class Play
+{
+    public static string SaveFolder;
+
+    public static string SaveFile
+    {
+        get { return Path.Combine(SaveFolder, "Dataaaaa.dat"); }
+    }
+
+    /// <summary>
+    /// A fresh start of the program on the scene, with a new save folder unless it keeps the last.
+    /// </summary>
+    public static void Start(int scene = 1, string save = null, bool keepSave = false, int seed = 7)
+    {
+        PlayerLoop.Reset();
+        UnityEngine.Random.InitState(seed);
+        if (!keepSave)
+        {
+            SaveFolder = Path.Combine(Path.GetTempPath(), "falling-blob-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(SaveFolder);
+        }
+        Application.persistentDataPath = SaveFolder;
+        if (save != null)
+        {
+            File.WriteAllText(SaveFile, save);
+        }
+        Scenes.Register();
+        SceneManager.LoadSceneAsync(scene);
+        PlayerLoop.RunFrame();
+    }
+
+    public static void Click(string button)
+    {
+        Assert.Null(Commands.Run("click " + button));
+    }
+
+    public static void Wait(float seconds)
+    {
+        Commands.Wait(seconds);
+    }
+
+    /// <summary>
+    /// Play, past the tutorial if it shows, until the blob has landed and the run goes.
+    /// </summary>
+    public static void StartRun()
+    {
+        Click("Play");
+        Wait(1.5f);
+        if (GameControl.instance.isTutoring)
+        {
+            Click("TutorOK");
+        }
+        Wait(0.1f);
+    }
+
+    public static bool IsOpen(string screen)
+    {
+        foreach (GameObject obj in Scenes.Screens.Keys)
+        {
+            if (obj.name == screen)
+            {
+                return obj.activeInHierarchy;
+            }
+        }
+        throw new ArgumentException(screen);
+    }
+
+    public static int Count(string prefab)
+    {
+        int count = 0;
+        foreach (GameObject obj in PlayerLoop.Objects)
+        {
+            if (obj.name == prefab + "(Clone)" && obj.activeInHierarchy)
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    /// <summary>
+    /// Puts a clone of the scene's prefab on the blob, as if it had scrolled into it.
+    /// </summary>
+    public static GameObject Touch(string prefab, float dx = 0)
+    {
+        Vector3 at = PlayerController.instance.transform.position + new Vector3(dx, 0, 0);
+        return UnityEngine.Object.Instantiate(Scenes.Prefabs[prefab], at, Quaternion.identity);
+    }
+}

@@ -130,7 +130,7 @@ public class PlayerController : MonoBehaviour
 
     public void GravityOff()
     {
-        rb2d.bodyType = RigidbodyType2D.Static;
+        rb2d.bodyType = RigidbodyType2D.Kinematic;
     }
 
     public void SetToBottom()

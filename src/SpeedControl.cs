@@ -6,7 +6,7 @@ public class SpeedControl : MonoBehaviour
     private bool isSet1 = false, isSet2 = false;
     void Start()
     {
-
+        StartCoroutine(SpeedUp());
     }
 
     /// <summary>

@@ -74,6 +74,18 @@ static class Play
         throw new ArgumentException(screen);
     }
 
+    public static GameObject Find(string name)
+    {
+        foreach (GameObject obj in PlayerLoop.Objects)
+        {
+            if (obj.name == name)
+            {
+                return obj;
+            }
+        }
+        return null;
+    }
+
     public static int Count(string prefab)
     {
         int count = 0;

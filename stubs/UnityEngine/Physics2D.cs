@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: 2D bodies and trigger colliders, stepped by the player loop.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -77,6 +78,7 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             List<Collider2D> colliders = new List<Collider2D>();
+            List<bool> hasBody = new List<bool>();
             foreach (GameObject obj in PlayerLoop.objects.ToArray())
             {
                 if (obj.isDestroyed || !obj.activeInHierarchy)
@@ -97,20 +99,23 @@ namespace UnityEngine
                     if (component is Collider2D collider)
                     {
                         colliders.Add(collider);
+                        hasBody.Add(body != null);
                     }
                 }
             }
 
+            Vector2[] centres = colliders.Select(collider => collider.Centre).ToArray();
+            Vector2[] halves = colliders.Select(collider => collider.HalfSize).ToArray();
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
-                    Collider2D a = colliders[i];
-                    Collider2D b = colliders[j];
-                    if ((a.GetComponent<Rigidbody2D>() != null || b.GetComponent<Rigidbody2D>() != null) && Overlap(a, b))
+                    bool near = Math.Abs(centres[i].x - centres[j].x) < halves[i].x + halves[j].x
+                        && Math.Abs(centres[i].y - centres[j].y) < halves[i].y + halves[j].y;
+                    if (near && (hasBody[i] || hasBody[j]) && Overlap(colliders[i], colliders[j]))
                     {
-                        now.Add((a, b));
+                        now.Add((colliders[i], colliders[j]));
                     }
                 }
             }

@@ -136,21 +136,7 @@ public static class Scenes
         Crack crack = Obstacle("Crack", holder, true, 0.8f).AddComponent<Crack>();
         crack.crack = new[] { Crackling("Crack1", 0, 0.1f), Crackling("Crack2", 0.1f, 0) };
 
-        NormalCloudTouch normalCloud = Obstacle("NormalCloud", holder, false, 1f).AddComponent<NormalCloudTouch>();
-        normalCloud.Candy = candy;
-        normalCloud.clip = new[] { Clip("Boing") };
-        RainCloudTouch rainCloud = Obstacle("RainCloud", holder, false, 1f).AddComponent<RainCloudTouch>();
-        rainCloud.Candy = candy;
-        rainCloud.clip = new[] { Clip("Rain") };
-        SunCloudTouch sunCloud = Obstacle("SunCloud", holder, false, 1f).AddComponent<SunCloudTouch>();
-        sunCloud.Candy = candy;
-        sunCloud.clip = new[] { Clip("Burn") };
-        ThunderCloudTouch thunderCloud = Obstacle("ThunderCloud", holder, false, 1f).AddComponent<ThunderCloudTouch>();
-        thunderCloud.Candy = candy;
-        thunderCloud.clip = new[] { Clip("Thunder") };
-        WindCloudTouch windCloud = Obstacle("WindCloud", holder, false, 1f).AddComponent<WindCloudTouch>();
-        windCloud.Candy = candy;
-        windCloud.WindBlowSound = Clip("Wind");
+        GameObject[] clouds = Clouds(holder, candy, true);
 
         GameObject lava = Obstacle("LavaPool", holder, false, 0.8f);
         lava.AddComponent<LavaPoolControl>();
@@ -172,7 +158,8 @@ public static class Scenes
         pixelPortal.aud = Clip("Portal");
         SupermanControl superman = Prefab("Superman", "Untagged", holder, false, 0.5f, 0.5f).AddComponent<SupermanControl>();
         superman.spr = new[] { Art("Superman") };
-        superman.Cloud = new[] { normalCloud.gameObject, rainCloud.gameObject, sunCloud.gameObject, thunderCloud.gameObject, windCloud.gameObject };
+        // Its own clouds are not spawned obstacles, so that it does not clear them as it drops them
+        superman.Cloud = Clouds(holder, candy, false);
         superman.speed = 3;
         TreasureCollect treasure = Prefab("Treasure", "Untagged", holder, false, 0.6f, 0.6f).AddComponent<TreasureCollect>();
         treasure.clip = Clip("Treasure");
@@ -217,10 +204,10 @@ public static class Scenes
         };
         spawner.Cartoon = new ObstacleObject[]
         {
-            Asset<RainCloud>(GameStyle.Cartoon, -2.5f, 2.5f, rainCloud.gameObject, normalCloud.gameObject),
-            Asset<SunCloud>(GameStyle.Cartoon, -2.5f, 2.5f, sunCloud.gameObject),
-            Asset<ThunderCloud>(GameStyle.Cartoon, -2.5f, 2.5f, thunderCloud.gameObject),
-            Asset<WindCloud>(GameStyle.Cartoon, -2.5f, 2.5f, windCloud.gameObject)
+            Asset<RainCloud>(GameStyle.Cartoon, -2.5f, 2.5f, clouds[1], clouds[0]),
+            Asset<SunCloud>(GameStyle.Cartoon, -2.5f, 2.5f, clouds[2]),
+            Asset<ThunderCloud>(GameStyle.Cartoon, -2.5f, 2.5f, clouds[3]),
+            Asset<WindCloud>(GameStyle.Cartoon, -2.5f, 2.5f, clouds[4])
         };
         spawner.Pixel = new ObstacleObject[]
         {
@@ -241,6 +228,36 @@ public static class Scenes
             game.ClassicTutor, game.CartoonTutor, game.PixelTutor);
         Wire("Restart", game.Restart, ui.GameOverUI);
         Wire("Menu", game.BackToMainMenu, ui.GameOverUI);
+    }
+
+    /// <summary>
+    /// The normal, rain, sun, thunder and wind clouds, each dropping the candy.
+    /// </summary>
+    static GameObject[] Clouds(GameObject holder, GameObject candy, bool spawned)
+    {
+        string[] names = { "NormalCloud", "RainCloud", "SunCloud", "ThunderCloud", "WindCloud" };
+        GameObject[] clouds = new GameObject[names.Length];
+        for (int i = 0; i < names.Length; i++)
+        {
+            clouds[i] = spawned ? Obstacle(names[i], holder, false, 1f) : Prefab(names[i] + "Dropped", "Untagged", holder, false, 1f, 0.8f);
+            clouds[i].name = names[i];
+        }
+        NormalCloudTouch normal = clouds[0].AddComponent<NormalCloudTouch>();
+        normal.Candy = candy;
+        normal.clip = new[] { Clip("Boing") };
+        RainCloudTouch rain = clouds[1].AddComponent<RainCloudTouch>();
+        rain.Candy = candy;
+        rain.clip = new[] { Clip("Rain") };
+        SunCloudTouch sun = clouds[2].AddComponent<SunCloudTouch>();
+        sun.Candy = candy;
+        sun.clip = new[] { Clip("Burn") };
+        ThunderCloudTouch thunder = clouds[3].AddComponent<ThunderCloudTouch>();
+        thunder.Candy = candy;
+        thunder.clip = new[] { Clip("Thunder") };
+        WindCloudTouch wind = clouds[4].AddComponent<WindCloudTouch>();
+        wind.Candy = candy;
+        wind.WindBlowSound = Clip("Wind");
+        return clouds;
     }
 
     static void Wire(string name, Action press, params GameObject[] on)

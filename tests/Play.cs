@@ -74,6 +74,20 @@ static class Play
         throw new ArgumentException(screen);
     }
 
+    /// <summary>
+    /// Removes the spawned obstacles, so that none reaches the blob during a check.
+    /// </summary>
+    public static void ClearObstacles()
+    {
+        foreach (GameObject obj in PlayerLoop.Objects)
+        {
+            if (obj.tag == "Obstacles" && obj.name.EndsWith("(Clone)"))
+            {
+                UnityEngine.Object.Destroy(obj);
+            }
+        }
+    }
+
     public static GameObject Find(string name)
     {
         foreach (GameObject obj in PlayerLoop.Objects)

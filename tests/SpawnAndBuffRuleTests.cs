@@ -85,13 +85,7 @@ public class SpawnAndBuffRuleTests
     {
         Play.Start(save: RealRunTests.Seen);
         Play.StartRun();
-        foreach (GameObject obstacle in PlayerLoop.Objects)
-        {
-            if (obstacle.tag == "Obstacles" && obstacle.name.EndsWith("(Clone)"))
-            {
-                Object.Destroy(obstacle);
-            }
-        }
+        Play.ClearObstacles();
         HashSet<GameObject> before = new HashSet<GameObject>(PlayerLoop.Objects);
         GameObject blocker = Object.Instantiate(Scenes.Prefabs["Oil"], new Vector3(0, -8.5f, 0), Quaternion.identity);
         blocker.transform.localScale = new Vector3(20, 20, 1);

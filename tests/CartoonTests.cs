@@ -8,19 +8,6 @@ public class CartoonTests
         get { return PlayerController.instance; }
     }
 
-    static void StartCartoon(bool spawns = true)
-    {
-        Play.Start(save: RealRunTests.Seen);
-        if (!spawns)
-        {
-            GameControl.instance.WaveSpawner.Cartoon = new ObstacleObject[0];
-        }
-        Play.StartRun();
-        GameControl.instance.StyleController.StyleChange(GameStyle.Cartoon);
-        Play.Wait(1.1f);
-        Assert.Equal(GameStyle.Cartoon, GameControl.instance.ActiveStyle);
-    }
-
     static GameObject TouchCloud(string cloud, float dx = 0)
     {
         Play.ClearObstacles();
@@ -32,7 +19,7 @@ public class CartoonTests
     [Fact]
     public void CartoonCloudsBounceHealBurnFreezeAndBlowAndEachDropsACandy()
     {
-        StartCartoon();
+        Play.StartStyle(GameStyle.Cartoon);
         float score = GameControl.instance.score;
         GameObject normal = TouchCloud("NormalCloud", 0.3f);
         Play.Wait(0.5f);
@@ -86,7 +73,7 @@ public class CartoonTests
     [Fact]
     public void ANewerBounceStopsTheOlderOneAndOnlyItGivesControlBack()
     {
-        StartCartoon();
+        Play.StartStyle(GameStyle.Cartoon);
         TiltMove move = Blob.MoveController;
         Blob.StartCoroutine(move.BounceRight());
         Play.Wait(0.1f);
@@ -103,7 +90,7 @@ public class CartoonTests
     [Fact]
     public void AFullHugMeterBringsSupermanThenACartoonPortal()
     {
-        StartCartoon(spawns: false);
+        Play.StartStyle(GameStyle.Cartoon, spawns: false);
         Blob.Hug = 900;
         Play.Touch("Candy");
         Play.Wait(PlayerLoop.FrameTime * 2);

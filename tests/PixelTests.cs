@@ -9,19 +9,6 @@ public class PixelTests
         get { return PlayerController.instance; }
     }
 
-    static void StartPixel(bool spawns = true)
-    {
-        Play.Start(save: RealRunTests.Seen);
-        if (!spawns)
-        {
-            GameControl.instance.WaveSpawner.Pixel = new ObstacleObject[0];
-        }
-        Play.StartRun();
-        GameControl.instance.StyleController.StyleChange(GameStyle.Pixel);
-        Play.Wait(1.1f);
-        Assert.Equal(GameStyle.Pixel, GameControl.instance.ActiveStyle);
-    }
-
     static void Tap(float x)
     {
         Commands.Run("tap " + x);
@@ -36,7 +23,7 @@ public class PixelTests
     [Fact]
     public void APixelStageShootsDrainsMpTakesPickupsAndFightsTheDemon()
     {
-        StartPixel();
+        Play.StartStyle(GameStyle.Pixel);
         Assert.Equal(3, Blob.isOnGrid);
         Tap(300);
         Assert.Equal(4, Blob.isOnGrid);
@@ -98,7 +85,7 @@ public class PixelTests
     [Fact]
     public void LaneTapsStopAtTheEdges()
     {
-        StartPixel(spawns: false);
+        Play.StartStyle(GameStyle.Pixel, spawns: false);
         for (int tap = 0; tap < 3; tap++)
         {
             Tap(359);
@@ -116,7 +103,7 @@ public class PixelTests
     [Fact]
     public void TheDemonDropsItsTreasureAndPortalOnce()
     {
-        StartPixel(spawns: false);
+        Play.StartStyle(GameStyle.Pixel, spawns: false);
         Play.Wait(4);
         DemonControl demon = Scenes.Demon.GetComponent<DemonControl>();
         Assert.True(Scenes.Demon.activeInHierarchy);
@@ -139,7 +126,7 @@ public class PixelTests
     [Fact]
     public void AFlowerGrowsAfterFiveBulletsAndFireBurnsIt()
     {
-        StartPixel(spawns: false);
+        Play.StartStyle(GameStyle.Pixel, spawns: false);
         FlowerControl flower = Place("Flower", -4).GetComponent<FlowerControl>();
         SpriteRenderer sprite = flower.GetComponent<SpriteRenderer>();
         Assert.Equal("FlowerLittle", sprite.sprite.name);

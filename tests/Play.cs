@@ -62,6 +62,27 @@ static class Play
         Wait(0.1f);
     }
 
+    /// <summary>
+    /// A run that StyleControl switches to the style, as a portal does; the style's spawns may be left
+    /// out, so that nothing but the test touches the blob.
+    /// </summary>
+    public static void StartStyle(GameStyle style, bool spawns = true)
+    {
+        Start(save: RealRunTests.Seen);
+        if (!spawns && style == GameStyle.Cartoon)
+        {
+            GameControl.instance.WaveSpawner.Cartoon = new ObstacleObject[0];
+        }
+        else if (!spawns)
+        {
+            GameControl.instance.WaveSpawner.Pixel = new ObstacleObject[0];
+        }
+        StartRun();
+        GameControl.instance.StyleController.StyleChange(style);
+        Wait(1.1f);
+        Assert.Equal(style, GameControl.instance.ActiveStyle);
+    }
+
     public static bool IsOpen(string screen)
     {
         foreach (GameObject obj in Scenes.Screens.Keys)

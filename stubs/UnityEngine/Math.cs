@@ -30,8 +30,6 @@ namespace UnityEngine
             t = Math.Clamp(t, 0f, 1f);
             return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
         }
-
-        public override string ToString() => $"({x:0.00}, {y:0.00})";
     }
 
     public struct Vector3

@@ -253,7 +253,7 @@ namespace UnityEngine.Rendering
 {
     public static class SplashScreen
     {
-        public const float Length = 2f;
+        const float Length = 2f;
 
         public static bool isFinished
         {

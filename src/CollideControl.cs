@@ -58,8 +58,8 @@ public class CollideControl : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        // A "Dwall" touch resets the player upright, stopped and static at y 6.7, the same height
-        // BeginTheGame drops from.
+        // A "Dwall" touch resets the player upright, stopped and kinematic (gravity off) at y 6.7,
+        // the same height BeginTheGame drops from.
         if(collision.tag == "Dwall")
         {
             transform.rotation = Quaternion.identity;

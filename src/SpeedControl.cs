@@ -23,10 +23,11 @@ public class SpeedControl : MonoBehaviour
             if (!GameControl.instance.isGameStart)
             {
                 GameControl.instance.scrollspeed = 0;
-                // Clearing the flags lets the next run set the start speed and the 1000 m speed
-                // again.
+                // Clearing the flags and the next step lets the next run set the start speed, the
+                // 100 m steps and the 1000 m speed again.
                 isSet1 = false;
                 isSet2 = false;
+                nextmeters = 0;
             }
             while (GameControl.instance.isGameStart)
             {

@@ -29,6 +29,14 @@ public class SpawnAndBuffRuleTests
         Assert.Equal(7f, GameControl.instance.scrollspeed);
         Play.Wait(2.1f);
         Assert.Equal(5.5f, GameControl.instance.scrollspeed);
+
+        // A new run steps up again from 100 m, not from where the last run stopped.
+        PlayerController.instance.Hp = 0;
+        Play.Wait(0.1f);
+        Play.Click("Restart");
+        Play.Wait(1.5f);
+        SetMeters(150);
+        Assert.Equal(3.5f, GameControl.instance.scrollspeed);
     }
 
     [Fact]

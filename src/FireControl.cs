@@ -41,7 +41,7 @@ public class FireControl : MonoBehaviour, ICollectable
         {
             if (GameControl.instance.isSoundOn) AudioSource.PlayClipAtPoint(clip, transform.position, .6f);
             isApplied = true;
-            PlayerController.instance.Hp -= 6.25f;
+            PlayerController.instance.Hp -= Constant.Heart;
         }
     }
 

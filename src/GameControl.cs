@@ -148,7 +148,7 @@ public class GameControl : MonoBehaviour
     {
         UIController.GameOverUIOFF();
         UIController.MMUION();
-        PlayerController.instance.Hp = 100;
+        PlayerController.instance.Hp = Constant.MaxHP;
     }
     private IEnumerator CountMeters()
     {
@@ -215,8 +215,8 @@ public class GameControl : MonoBehaviour
     private System.Collections.IEnumerator SetValueOfGame()
     {
         //Reset hp, mp, cartoon flag and hug
-        PlayerController.instance.Hp = 100;
-        PlayerController.instance.Mp = 100;
+        PlayerController.instance.Hp = Constant.MaxHP;
+        PlayerController.instance.Mp = Constant.MaxMP;
         isCartoonDone = false;
         PlayerController.instance.Hug = 0;
 

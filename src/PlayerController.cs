@@ -9,8 +9,8 @@ public class PlayerController : MonoBehaviour
 {
     public static PlayerController instance;
 
-    public float Hp = 100;
-    public float Mp = 100;
+    public float Hp = Constant.MaxHP;
+    public float Mp = Constant.MaxMP;
 
     public int isOnGrid;
     public float Hug;
@@ -72,14 +72,14 @@ public class PlayerController : MonoBehaviour
         }
 
         // Gains may push Hp and Mp over 100 in between. They are capped only here, once per frame.
-        if(Hp > 100)
+        if(Hp > Constant.MaxHP)
         {
-            Hp = 100;
+            Hp = Constant.MaxHP;
         }
 
-        if (Mp > 100)
+        if (Mp > Constant.MaxMP)
         {
-            Mp = 100;
+            Mp = Constant.MaxMP;
         }
     }
 
@@ -158,7 +158,7 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     public IEnumerator BeginTheGame()
     {
-        Hp = 100;
+        Hp = Constant.MaxHP;
 
         FaceController.FaceCheck();
         GravityOn();

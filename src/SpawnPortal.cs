@@ -37,7 +37,7 @@ public class SpawnPortal : MonoBehaviour
             }
             // A full hug meter (1000) ends the cartoon stage: Superman appears and a cartoon
             // portal follows 15 s later. Resetting Hug first stops this block firing every frame.
-            if (GameControl.instance.ActiveStyle == GameStyle.Cartoon && PlayerController.instance.Hug >= 1000f)
+            if (GameControl.instance.ActiveStyle == GameStyle.Cartoon && PlayerController.instance.Hug >= Constant.MaxHug)
             {
                 PlayerController.instance.Hug = 0;
                 GameControl.instance.isCartoonDone = true;

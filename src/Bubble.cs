@@ -13,16 +13,16 @@ public class Bubble : ObstacleObject
 
         if (meter < 100f)
         {
-            return 9 * 10;
+            return 90;
         }
         else if (meter >= 100f && meter < 1000f)
         {
-            return 8 * 10;
+            return 80;
         }
         else
         {
-            return 7 * 10;
-        };
+            return 70;
+        }
     }
     public override float Pos()
     {

@@ -54,9 +54,7 @@ public class DemonControl : MonoBehaviour
     void Centered()
     {
         // The boss starts at the bottom centre of the screen.
-        Vector2 pos = new Vector2(0, -3.5f);
-        pos.x = 0;
-        transform.position = pos;
+        transform.position = new Vector2(0, -3.5f);
     }
     // Update is called once per frame
     void Update()

@@ -178,7 +178,7 @@ public class GameControl : MonoBehaviour
         }
         StartCoroutine(InitializeValueOnStart());
     }
-    private System.Collections.IEnumerator InitializeValueOnStart()
+    private IEnumerator InitializeValueOnStart()
     {
         //reset score
         score = 0;
@@ -212,7 +212,7 @@ public class GameControl : MonoBehaviour
         // the new style.
         StartCoroutine(SetValueOfGame());
     }
-    private System.Collections.IEnumerator SetValueOfGame()
+    private IEnumerator SetValueOfGame()
     {
         //Reset hp, mp, cartoon flag and hug
         PlayerController.instance.Hp = Constant.MaxHP;

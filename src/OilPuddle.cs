@@ -13,16 +13,16 @@ public class OilPuddle : ObstacleObject
 
         if (meter < 100f)
         {
-            return 2 * 10;
+            return 20;
         }
         else if (meter >= 100f && meter < 1000f)
         {
-            return 3 * 10;
+            return 30;
         }
         else
         {
-            return 4 * 10;
-        };
+            return 40;
+        }
     }
 
     public override float Pos()

@@ -21,7 +21,7 @@ public class StarBubble : ObstacleObject
         else
         {
             return 4;
-        };
+        }
     }
 
     public override float Pos()

@@ -166,12 +166,12 @@ public class TiltMove : MonoBehaviour
 
         while (transform.position.x < pos.x)
         {
-            float differece = pos.x - transform.position.x;
+            float difference = pos.x - transform.position.x;
 
             if (myControlNum != ControlNum)
                 break;
 
-            if (differece < 0.1f)
+            if (difference < 0.1f)
             {
                 break;
             }
@@ -202,12 +202,12 @@ public class TiltMove : MonoBehaviour
 
         while (transform.position.x > pos.x)
         {
-            float differece = transform.position.x - pos.x;
+            float difference = transform.position.x - pos.x;
 
             if (myControlNum != ControlNum)
                 break;
 
-            if (differece < 0.1f)
+            if (difference < 0.1f)
             {
                 break;
             }

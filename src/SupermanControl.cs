@@ -20,7 +20,7 @@ public class SupermanControl : MonoBehaviour
         sprcomp = GetComponent<SpriteRenderer>();
         sprcomp.sprite = spr[Random.Range(0, spr.Length)];
         rb2d = GetComponent<Rigidbody2D>();
-        StartCoroutine(SpawnManyCandy());
+        StartCoroutine(SpawnManyClouds());
         StartCoroutine(Timer());
     }
 
@@ -78,7 +78,7 @@ public class SupermanControl : MonoBehaviour
         isEnd = true;
     }
 
-    IEnumerator SpawnManyCandy()
+    IEnumerator SpawnManyClouds()
     {
         // Spawns one cloud every 0.3 s for as long as this object lives, about 33 over the 10 s
         // patrol.
